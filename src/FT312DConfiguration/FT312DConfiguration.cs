@@ -1,0 +1,771 @@
+using System;
+using System.ComponentModel;
+using System.Data;
+using System.Drawing;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using System.IO;
+using FTD2XX_NET;
+using System.Threading;
+using System.Xml;
+
+namespace FT312DConfiguration
+{
+    public partial class frmFT312DConfiguration : Form
+    {
+        string xmlFileName = "FT312DConfiguration.xml";
+
+        public frmFT312DConfiguration()
+        {
+            InitializeComponent();
+        }
+
+        private void btnReadFlash_Click(object sender, EventArgs e)
+        {
+            byte errorCount = 0;
+            clearScreen();
+
+            //chech device type selection
+            if (cmbBoardType.SelectedIndex == -1)
+            {
+                textBox1.Text = "Select a device type from the list \r\n";
+                btnResult.BackColor = Color.Orange;
+                btnResult.Text = "SELECT DEVICE";
+                return;
+            }
+
+            FTDI myFtdiDevice = new FTDI();
+            byte[] readBuffer = new byte[512];
+            byte[] writeBuffer = new byte[512];
+
+            // Initialise The Test Connection
+            bool result = initTestCable(ref myFtdiDevice);
+            //sending commands to device
+            if (result == true)
+            {
+                // Initialise FT312D
+                result = initFT312D(ref myFtdiDevice);
+                if (result == true)
+                {
+                    // read back vendor string
+                    byte[] bstring = new byte[512];
+                    readBuffer[0] = 0x71;		// Command
+                    readBuffer[1] = 0x00;		// Length = 0
+                    readBuffer[2] = 0x00;
+                    readBuffer[3] = 0x00;
+
+                    result = sendCommandPacket(myFtdiDevice, readBuffer, 0x04, 300 + 84, ref writeBuffer);
+                    if ((result == true) && (writeBuffer[1] == 0x00))
+                    {
+                        string readString = ByteArrayToString(writeBuffer);
+                        textBox1.Text += " \r\n Reading Vendor String...";
+                        if (writeBuffer[382] == 0xAA && writeBuffer[383] == 0x55)
+                        {
+                            textBox1.Text += " \r\n Reading Vendor String: PASS";
+
+                            //Manufacturer
+                            for (int i = 0; i < 64; i++) { bstring[i] = writeBuffer[4 + i]; }
+                            txtManufacturer.Text = ByteArrayToString(bstring);
+
+                            //Model
+                            for (int i = 0; i < 32; i++) { bstring[i] = writeBuffer[68 + i]; }
+                            txtModel.Text = ByteArrayToString(bstring);
+
+                            //Version
+                            for (int i = 0; i < 8; i++) { bstring[i] = writeBuffer[100 + i]; }
+                            txtVersion.Text = ByteArrayToString(bstring);
+
+                            //Serial
+                            for (int i = 0; i < 32; i++) { bstring[i] = writeBuffer[108 + i]; }
+                            txtSerial.Text = ByteArrayToString(bstring);
+
+                            //Description
+                            for (int i = 0; i < 128; i++) { bstring[i] = writeBuffer[140 + i]; }
+                            txtDescription.Text = ByteArrayToString(bstring);
+
+                            //URL
+                            for (int i = 0; i < 96; i++) { bstring[i] = writeBuffer[268 + i]; }
+                            txtURL.Text = ByteArrayToString(bstring);
+                        }
+                        else
+                        {
+                            textBox1.Text += " \r\n Reading Vendor String: No Vendor String";
+                        }
+                    }
+                    else
+                    {
+                        textBox1.Text += " \r\n Reading Vendor String: Failed";
+                        errorCount++;
+                    }
+
+
+                    if (errorCount != 0)
+                    {
+                        btnResult.BackColor = Color.Red;
+                        btnResult.Text = "FAIL";
+                    }
+                    else
+                    {
+                        btnResult.BackColor = Color.Green;
+                        btnResult.Text = "PASS";
+                    }
+                }
+            }
+            myFtdiDevice.Close();
+
+        }
+
+        private void btnWriteFlash_Click(object sender, EventArgs e)
+        {
+            byte errorCount = 0;
+            btnResult.Visible = false;
+            btnResult.Visible = true;
+
+            //check device type selection
+            if (cmbBoardType.SelectedIndex == -1)
+            {
+                textBox1.Text = "Select a device type from the list \r\n";
+                btnResult.BackColor = Color.Orange;
+                btnResult.Text = "SELECT DEVICE";
+                return;
+            }
+
+            //check if strings are available
+            if ((txtManufacturer.Text.Length == 0) || (txtModel.Text.Length == 0) || (txtVersion.Text.Length == 0) || (txtSerial.Text.Length == 0) || (txtDescription.Text.Length == 0) || txtURL.Text.Length == 0)
+            {
+                textBox1.Text = "Cannot write the vendor string. Please enter the Manufacturer, Model, Version, Serial, Description and URL strings \r\n";
+                btnResult.BackColor = Color.Red;
+                btnResult.Text = "ENTER ALL FIELDS";
+                return;
+            }
+
+            FTDI myFtdiDevice = new FTDI();
+            byte[] readBuffer = new byte[512];
+            byte[] writeBuffer = new byte[512];
+
+            // Initialise The Test Connection
+            bool result = initTestCable(ref myFtdiDevice);
+            //sending commands to device
+            if (result == true)
+            {
+                // Initialise FT312D
+                result = initFT312D(ref myFtdiDevice);
+                if (result == true)
+                {
+                    // write vendor string to device
+                    byte[] bstring;
+
+                    //clear the vendor string
+                    for (int i = 0; i < 512; i++) { readBuffer[i] = 0x00; }
+
+                    //Manufacturer
+                    bstring = StrToByteArray(txtManufacturer.Text);
+                    for (int i = 0; i < bstring.Length; i++) { readBuffer[4 + i] = bstring[i]; }
+
+                    //Model
+                    bstring = StrToByteArray(txtModel.Text);
+                    for (int i = 0; i < bstring.Length; i++) { readBuffer[68 + i] = bstring[i]; }
+
+                    //Version
+                    bstring = StrToByteArray(txtVersion.Text);
+                    for (int i = 0; i < bstring.Length; i++) { readBuffer[100 + i] = bstring[i]; }
+
+                    //Serial
+                    bstring = StrToByteArray(txtSerial.Text);
+                    for (int i = 0; i < bstring.Length; i++) { readBuffer[108 + i] = bstring[i]; }
+
+                    //Description
+                    bstring = StrToByteArray(txtDescription.Text);
+                    for (int i = 0; i < bstring.Length; i++) { readBuffer[140 + i] = bstring[i]; }
+
+                    //URL
+                    bstring = StrToByteArray(txtURL.Text);
+                    for (int i = 0; i < bstring.Length; i++) { readBuffer[268 + i] = bstring[i]; }
+
+                    //Pattern
+                    readBuffer[382] = 0xAA;
+                    readBuffer[383] = 0x55;
+
+
+                    readBuffer[0] = 0x72;		// Command
+                    readBuffer[1] = 0x00;		// Length = 380
+                    readBuffer[2] = 380 & 0xFF;
+                    readBuffer[3] = 380 >> 8;
+
+                    result = sendCommandPacket(myFtdiDevice, readBuffer, 300 + 84, 0x04, ref writeBuffer);
+                    if ((result == true) && (writeBuffer[1] == 0x00))
+                    {
+                        string readString = ByteArrayToString(writeBuffer);
+                        textBox1.Text += " \r\n Writing Vendor String: PASS";
+                        btnResult.BackColor = Color.Green;
+                        btnResult.Text = "PASS";
+                    }
+                    else
+                    {
+                        textBox1.Text += " \r\n Writing Vendor String: Failed";
+                        errorCount++;
+                        btnResult.BackColor = Color.Red;
+                        btnResult.Text = "FAIL";
+                    }
+                }
+            }
+            myFtdiDevice.Close();
+        }
+
+        private void btnExit_Click(object sender, EventArgs e)
+        {
+            Form.ActiveForm.Close();
+        }
+
+        private void btnClearScreen_Click(object sender, EventArgs e)
+        {
+            clearScreen();
+            cmbBoardType.SelectedIndex = 0;
+        }
+
+        private void btnWriteFile_Click(object sender, EventArgs e)
+        {
+            btnResult.Visible = false;
+            btnResult.Visible = true;
+
+            //chech device type selection
+            if (cmbBoardType.SelectedIndex == -1)
+            {
+                clearScreen();
+                textBox1.Text = "Select a device type from the list \r\n";
+                btnResult.BackColor = Color.Orange;
+                btnResult.Text = "SELECT DEVICE";
+                return;
+            }
+            else
+            {
+                textBox1.Text = "Write Vendor Strings to the configuration file. \r\n";
+                btnResult.BackColor = Color.Orange;
+                btnResult.Text = "Write Config File";
+            }
+
+            //check if strings are available
+            if ((txtManufacturer.Text.Length == 0) || (txtModel.Text.Length == 0) || (txtVersion.Text.Length == 0) || (txtSerial.Text.Length == 0) || (txtDescription.Text.Length == 0) || txtURL.Text.Length == 0)
+            {
+                textBox1.Text = "Cannot write the vendor string. Please enter the Manufacturer, Model, Version, Serial, Description and URL strings \r\n";
+                btnResult.BackColor = Color.Red;
+                btnResult.Text = "FAIL";
+                return;
+            }
+
+            // retrieving the device type selected
+            string device = "";
+            getDeviceString(cmbBoardType.SelectedIndex, ref device);
+
+            //adding / to the device type to match the xml file path
+            device = "/Interfaces/" + device + "/";
+
+            XmlDocument xDoc = new XmlDocument();
+            xDoc.XmlResolver = null;
+            try
+            {
+                xDoc.Load(xmlFileName);
+            }
+            catch
+            {
+                textBox1.Text += "Write Vendor Strings to the configuration file.:FAILED \r\n";
+                textBox1.Text += "Please copy the configuration file to the application directory. \r\n";
+                btnResult.BackColor = Color.Red;
+                btnResult.Text = "Config file Missing";
+                return;
+            }
+
+
+
+            //Manufacturer string
+            XmlNodeList xNode = xDoc.SelectNodes(device + "manufacturer");
+            foreach (XmlNode node in xNode)
+            {
+                node.InnerText = txtManufacturer.Text;
+            }
+
+            //Model string
+            xNode = xDoc.SelectNodes(device + "model");
+            foreach (XmlNode node in xNode)
+            {
+                node.InnerText = txtModel.Text;
+            }
+
+            //Version string
+            xNode = xDoc.SelectNodes(device + "version");
+            foreach (XmlNode node in xNode)
+            {
+                node.InnerText = txtVersion.Text;
+            }
+
+            //serial string
+            xNode = xDoc.SelectNodes(device + "serial");
+            foreach (XmlNode node in xNode)
+            {
+                node.InnerText = txtSerial.Text;
+            }
+
+            //Description string
+            xNode = xDoc.SelectNodes(device + "description");
+            foreach (XmlNode node in xNode)
+            {
+                node.InnerText = txtDescription.Text;
+            }
+
+            //URL string
+            xNode = xDoc.SelectNodes(device + "uri");
+            foreach (XmlNode node in xNode)
+            {
+                node.InnerText = txtURL.Text;
+            }
+
+
+            try
+            {
+                xDoc.Save(xmlFileName);
+            }
+            catch
+            {
+            }
+            textBox1.Text = "Write Vendor Strings to the configuration file: PASS \r\n";
+            btnResult.BackColor = Color.Green;
+            btnResult.Text = "PASS";
+
+        }
+
+        private void btnReadFile_Click(object sender, EventArgs e)
+        {
+            //calls the readConfigFile()
+            readConfigFile();
+        }
+
+        //reading the required vendor string
+        private void cmbBoardType_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            //calls the readConfigFile()
+            readConfigFile();
+        }
+
+        private void readConfigFile()
+        {
+            //clears the screen before reading the file
+            clearScreen();
+
+            //chech device type selection
+            if (cmbBoardType.SelectedIndex == -1)
+            {
+                textBox1.Text = "Select a device type from the list \r\n";
+                btnResult.BackColor = Color.Orange;
+                btnResult.Text = "SELECT DEVICE";
+                return;
+            }
+            else
+            {
+                textBox1.Text = "Read Vendor Strings from the configuration file. \r\n";
+                btnResult.BackColor = Color.Orange;
+                btnResult.Text = "Read Config File";
+            }
+
+            // retrieving the device type selected
+            string device = "";
+            getDeviceString(cmbBoardType.SelectedIndex, ref device);
+
+            //adding / to the device type to match the xml file path
+            device = "/Interfaces/" + device + "/";
+
+            XmlDocument xDoc = new XmlDocument();
+            xDoc.XmlResolver = null;
+            try
+            {
+                xDoc.Load(xmlFileName);
+            }
+            catch 
+            {
+                textBox1.Text += "Read Vendor Strings from the configuration file.:FAILED \r\n";
+                textBox1.Text += "Please copy the configuration file to the application directory. \r\n";
+                btnResult.BackColor = Color.Red;
+                btnResult.Text = "Config file Missing";
+                return;
+            }
+
+
+            //selecting the required Manufacturer string and displaying it in the designated field
+            XmlNodeList xNode = xDoc.SelectNodes(device+ "manufacturer");
+            foreach (XmlNode node in xNode)
+            {
+                txtManufacturer.Text = node.InnerText;
+            }
+
+            //selecting the required Model string and displaying it in the designated field
+            xNode = xDoc.SelectNodes(device + "model");
+            foreach (XmlNode node in xNode)
+            {
+                txtModel.Text = node.InnerText;
+            }
+
+            //selecting the required Version string and displaying it in the designated field
+            xNode = xDoc.SelectNodes(device+ "version");
+            foreach (XmlNode node in xNode)
+            {
+                txtVersion.Text = node.InnerText;
+            }
+
+            //selecting the required serial string and displaying it in the designated field
+            xNode = xDoc.SelectNodes(device+ "serial");
+            foreach (XmlNode node in xNode)
+            {
+                txtSerial.Text = node.InnerText;
+            }
+
+            //selecting the required Description string and displaying it in the designated field
+            xNode = xDoc.SelectNodes(device+ "description");
+            foreach (XmlNode node in xNode)
+            {
+                txtDescription.Text = node.InnerText;
+            }
+
+            //selecting the required URL string and displaying it in the designated field
+            xNode = xDoc.SelectNodes(device+ "uri");
+            foreach (XmlNode node in xNode)
+            {
+                txtURL.Text = node.InnerText;
+            }
+
+            textBox1.Text = "Read Vendor Strings from the configuration file.:PASS \r\n";
+        }
+
+        //function to return the device type based on the combo box selection
+        void getDeviceString(int deviceType, ref string deviceTypeString)
+        {
+            int deviceId = deviceType;
+            switch (deviceId)
+            {
+                case 1:
+                    {
+                        deviceTypeString = "UART";
+                        break;
+                    }
+
+                default:
+                    {
+                        deviceTypeString = "UART";
+                        break;
+                    }
+            }//end of switch
+        }
+
+        void clearScreen()
+        {
+            btnResult.Visible = false;
+            btnResult.Visible = true;
+            txtManufacturer.Text = "";
+            txtModel.Text = "";
+            txtVersion.Text = "";
+            txtSerial.Text = "";
+            txtDescription.Text = "";
+            txtURL.Text = "";
+            textBox1.Text = "";
+            btnResult.BackColor = Color.Orange;
+            btnResult.Text = "";
+        }
+
+        #region initializing the test cable
+
+        bool initTestCable(ref FTDI outFtdiDevice)
+        {
+            UInt32 ftdiDeviceCount = 0;
+            FTDI.FT_STATUS ftStatus = FTDI.FT_STATUS.FT_OK;
+
+            // Create new instance of the FTDI device class
+            FTDI myFtdiDevice = new FTDI(); ;
+            outFtdiDevice = myFtdiDevice;
+            // Determine the number of FTDI devices connected to the machine
+            ftStatus = myFtdiDevice.GetNumberOfDevices(ref ftdiDeviceCount);
+
+            // Check status
+            textBox1.Text = "CHECKING THE TEST SETUP \r\n";
+            textBox1.Text += "--------------------------------------------------- \r\n";
+            if (ftStatus == FTDI.FT_STATUS.FT_OK)
+            {
+                textBox1.Text += "Number of FTDI devices: " + ftdiDeviceCount.ToString() + "\r\n";
+            }
+            else
+            {
+                textBox1.Text += "Failed to get number of devices (error " + ftStatus.ToString() + ") \r\n";
+                return (false);
+            }
+            if (((UInt32)ftdiDeviceCount == 0))
+            {
+                textBox1.Text += "Failed to get number of devices (error " + ftStatus.ToString() + ") \r\n";
+                btnResult.Text = "Connect Test Cable";
+                btnResult.BackColor = Color.Orange;
+                return (false);
+            }
+
+            // Allocate storage for device info list
+            FTDI.FT_DEVICE_INFO_NODE[] ftdiDeviceList = new FTDI.FT_DEVICE_INFO_NODE[(UInt32)ftdiDeviceCount];
+
+            // Populate our device list
+            ftStatus = myFtdiDevice.GetDeviceList(ftdiDeviceList);
+
+            if (ftStatus == FTDI.FT_STATUS.FT_OK)
+            {
+                for (UInt32 i = 0; (i < ftdiDeviceCount); i++)
+                {
+                    textBox1.Text += "Device Index: " + i.ToString() + "\r\n";
+                    textBox1.Text += "Flags: " + string.Format("{0:x}", ftdiDeviceList[i].Flags) + "\r\n";
+                    textBox1.Text += "Type: " + ftdiDeviceList[i].Type.ToString() + "\r\n";
+                    textBox1.Text += "ID: " + string.Format("{0:x}", ftdiDeviceList[i].ID) + "\r\n";
+                    textBox1.Text += "Location ID: " + string.Format("{0:x}", ftdiDeviceList[i].LocId) + "\r\n";
+                    textBox1.Text += "Serial Number: " + ftdiDeviceList[i].SerialNumber.ToString() + "\r\n";
+                    textBox1.Text += "Description: " + ftdiDeviceList[i].Description.ToString() + "\r\n";
+
+                }
+            }
+
+            // Open first device in our list by serial number
+            ftStatus = myFtdiDevice.OpenBySerialNumber(ftdiDeviceList[0].SerialNumber);
+            if (ftStatus != FTDI.FT_STATUS.FT_OK)
+            {
+                textBox1.Text += "Failed to open device (error " + ftStatus.ToString() + ")\r\n";
+                return (false);
+            }
+
+            // Set up device data parameters
+            // Set Baud rate to 9600
+            ftStatus = myFtdiDevice.SetBaudRate(9600);
+            if (ftStatus != FTDI.FT_STATUS.FT_OK)
+            {
+                textBox1.Text += "Failed to set Baud rate (error " + ftStatus.ToString() + ")\r\n";
+                return (false);
+            }
+
+            // Set data characteristics - Data bits, Stop bits, Parity
+            ftStatus = myFtdiDevice.SetDataCharacteristics(FTDI.FT_DATA_BITS.FT_BITS_8, FTDI.FT_STOP_BITS.FT_STOP_BITS_1, FTDI.FT_PARITY.FT_PARITY_NONE);
+            if (ftStatus != FTDI.FT_STATUS.FT_OK)
+            {
+                textBox1.Text += "Failed to set data characteristics (error " + ftStatus.ToString() + ")\r\n";
+                return (false);
+            }
+
+            // Set flow control - no flow control
+            ftStatus = myFtdiDevice.SetFlowControl(FTDI.FT_FLOW_CONTROL.FT_FLOW_NONE, 0x0, 0x0);
+            if (ftStatus != FTDI.FT_STATUS.FT_OK)
+            {
+                textBox1.Text += "Failed to set flow control (error " + ftStatus.ToString() + ")\r\n";
+                return (false);
+            }
+
+            // Set read timeout to 5 seconds, write timeout to infinite
+            ftStatus = myFtdiDevice.SetTimeouts(5000, 0);
+            if (ftStatus != FTDI.FT_STATUS.FT_OK)
+            {
+                textBox1.Text += "Failed to set timeouts (error " + ftStatus.ToString() + ")\r\n";
+                return (false);
+            }
+            return (true);
+        }
+
+        #endregion
+
+        #region Initializing the FT312D
+
+        bool initFT312D(ref FTDI inFtdiDevice)
+        {
+            FTDI myFtdiDevice = new FTDI();
+            byte errorCount = 0;
+            byte[] writeBuffer = new byte[512];
+            byte[] readBuffer = new byte[512];
+            string version;
+            bool result = false;
+
+            myFtdiDevice = inFtdiDevice;
+            // Read the version of the test cable
+            writeBuffer[0] = 0x70;		// Command "p"
+            writeBuffer[1] = 0x00;		// Length
+            writeBuffer[2] = 0x00;
+            writeBuffer[3] = 0x00;
+            result = sendCommandPacket(myFtdiDevice, writeBuffer, 0x04, 10 + 4, ref readBuffer);
+
+            if (result == true)
+            {
+                version = ByteArrayToString(readBuffer);
+                textBox1.Text += "\r\n FT312D TEST OBSERVATIONS";
+                textBox1.Text += "\r\n ============================ ";
+                textBox1.Text += "\r\n Device Type: " + version.Substring(4);
+
+
+                // Read the port A,B and C status
+                writeBuffer[0] = 0x73;		// Command
+                writeBuffer[1] = 0x00;		// Length = 0
+                result = sendCommandPacket(myFtdiDevice, writeBuffer, 0x04, 0x04 + 1, ref readBuffer);
+                if (result == true)
+                {
+                    version = ByteArrayToString(readBuffer);
+                    
+
+                    return (true);
+                }
+                else
+                {
+                    textBox1.Text += " \r\n Inteface Pins Value is wrong: Test Failed";
+                    errorCount++;
+                    return (false);
+                }
+
+            }
+            return (false);
+        }
+        bool sendCommandPacket(FTDI myFtdiDevice, byte[] bCommand, int iCommandLength, int iReceiveLength, ref byte[] bReceiveStatus)
+        {
+            bool result = true;
+            // Send test command to the device
+            FTDI.FT_STATUS ftStatus = FTDI.FT_STATUS.FT_OK;
+            UInt32 bytesWritten = 0;
+            ftStatus = myFtdiDevice.Write(bCommand, iCommandLength, ref bytesWritten);
+            if (ftStatus != FTDI.FT_STATUS.FT_OK)
+            {
+                textBox1.Text += "Failed to write to device (error " + ftStatus.ToString() + ") \r\n";
+                return false;
+            }
+
+            // Check for response
+            UInt32 bytesAvailable = 0;
+            UInt16 retries = 0;
+
+            do
+            {
+                // If no data after 10 tries then the FT312D has to be reconnected
+                Thread.Sleep(50);
+                ftStatus = myFtdiDevice.GetRxBytesAvailable(ref bytesAvailable);
+
+                if (ftStatus != FTDI.FT_STATUS.FT_OK)
+                {
+                    textBox1.Text += "Failed to get number of bytes available to read (error " + ftStatus.ToString() + ")";
+                    textBox1.Text += "\r\n";
+                    return (false);
+                }
+                else if ((bytesAvailable == 0) && (retries == 10))
+                {
+                    textBox1.Text += " \r\n PLEASE CONNECT TO FT312D AND RE-RUN THE TEST \r\n";
+                    ftStatus = myFtdiDevice.Close();
+
+                    btnResult.Text = "Connect and Power Up FT312D";
+                    btnResult.BackColor = Color.Red;
+                    return (false);
+                }
+                retries++;
+            } while (((UInt32)bytesAvailable < (UInt32)iReceiveLength) && (retries < 100));
+
+            if (retries == 100)
+            {
+                return (false);
+            }
+            // Read status response from the device
+            UInt32 bytesReceived = 0;
+            byte[] readBuffer = new byte[512];
+
+            ftStatus = myFtdiDevice.Read(readBuffer, bytesAvailable, ref bytesReceived);
+            if (ftStatus != FTDI.FT_STATUS.FT_OK)
+            {
+                textBox1.Text += "Failed to read data (error " + ftStatus.ToString() + ") \r\n";
+                return (false);
+            }
+
+            bReceiveStatus = readBuffer;
+            return (result);
+        }
+
+        #endregion
+
+        #region Convert string to byte array
+
+        public static byte[] StrToByteArray(string str)
+        {
+            System.Text.UTF8Encoding encoding = new System.Text.UTF8Encoding();
+            return encoding.GetBytes(str);
+        }
+
+        #endregion
+
+        #region Convert byte array to string
+
+        public static string ByteArrayToString(byte[] bytes)
+        {
+            System.Text.Encoding encoding = null;
+            encoding = new System.Text.UTF8Encoding();
+            return encoding.GetString(bytes);
+        }
+
+        #endregion
+
+        private void btnEraseFlash_Click(object sender, EventArgs e)
+        {
+            byte errorCount = 0;
+            btnResult.Visible = false;
+            btnResult.Visible = true;
+
+            //chech device type selection
+            if (cmbBoardType.SelectedIndex == -1)
+            {
+                textBox1.Text = "Select a device type from the list \r\n";
+                btnResult.BackColor = Color.Orange;
+                btnResult.Text = "SELECT DEVICE";
+                return;
+            }
+
+            FTDI myFtdiDevice = new FTDI();
+            byte[] readBuffer = new byte[512];
+            byte[] writeBuffer = new byte[512];
+
+            // Initialise The Test Connection
+            bool result = initTestCable(ref myFtdiDevice);
+            //sending commands to device
+            if (result == true)
+            {
+                // Initialise FT312D
+                result = initFT312D(ref myFtdiDevice);
+                if (result == true)
+                {
+                    // erase vendor string on device
+
+                    //clear the vendor string
+                    for (int i = 0; i < 512; i++) { readBuffer[i] = 0x00; }
+                    //Pattern
+                    readBuffer[382] = 0x00;
+                    readBuffer[383] = 0x00;
+
+
+                    readBuffer[0] = 0x72;		// Command
+                    readBuffer[1] = 0x00;		// Length = 380
+                    readBuffer[2] = 380 & 0xFF;
+                    readBuffer[3] = 380 >> 8;
+
+                    result = sendCommandPacket(myFtdiDevice, readBuffer, 384, 0x04, ref writeBuffer);
+                    if ((result == true) && (writeBuffer[1] == 0x00))
+                    {
+                        string readString = ByteArrayToString(writeBuffer);
+                        textBox1.Text += " \r\n Erasing Vendor String: PASS";
+                        btnResult.BackColor = Color.Green;
+                        btnResult.Text = "PASS";
+                    }
+                    else
+                    {
+                        textBox1.Text += " \r\n Erasing Vendor String: Failed";
+                        errorCount++;
+                        btnResult.BackColor = Color.Red;
+                        btnResult.Text = "FAIL";
+                    }
+                }
+            }
+            myFtdiDevice.Close();
+        }
+
+        private void frmFT312DConfiguration_Load(object sender, EventArgs e)
+        {
+            cmbBoardType.SelectedIndex = 0;
+        }
+
+    }
+}
