@@ -159,29 +159,31 @@ namespace FT312DConfiguration
                     //clear the vendor string
                     for (int i = 0; i < 512; i++) { readBuffer[i] = 0x00; }
 
+                    //each string is cut to its slot, leaving room for its terminating zero
+
                     //Manufacturer
                     bstring = StrToByteArray(txtManufacturer.Text);
-                    for (int i = 0; i < bstring.Length; i++) { readBuffer[4 + i] = bstring[i]; }
+                    for (int i = 0; (i < bstring.Length) && (i < 63); i++) { readBuffer[4 + i] = bstring[i]; }
 
                     //Model
                     bstring = StrToByteArray(txtModel.Text);
-                    for (int i = 0; i < bstring.Length; i++) { readBuffer[68 + i] = bstring[i]; }
+                    for (int i = 0; (i < bstring.Length) && (i < 31); i++) { readBuffer[68 + i] = bstring[i]; }
 
                     //Version
                     bstring = StrToByteArray(txtVersion.Text);
-                    for (int i = 0; i < bstring.Length; i++) { readBuffer[100 + i] = bstring[i]; }
+                    for (int i = 0; (i < bstring.Length) && (i < 7); i++) { readBuffer[100 + i] = bstring[i]; }
 
                     //Serial
                     bstring = StrToByteArray(txtSerial.Text);
-                    for (int i = 0; i < bstring.Length; i++) { readBuffer[108 + i] = bstring[i]; }
+                    for (int i = 0; (i < bstring.Length) && (i < 31); i++) { readBuffer[108 + i] = bstring[i]; }
 
                     //Description
                     bstring = StrToByteArray(txtDescription.Text);
-                    for (int i = 0; i < bstring.Length; i++) { readBuffer[140 + i] = bstring[i]; }
+                    for (int i = 0; (i < bstring.Length) && (i < 127); i++) { readBuffer[140 + i] = bstring[i]; }
 
                     //URL
                     bstring = StrToByteArray(txtURL.Text);
-                    for (int i = 0; i < bstring.Length; i++) { readBuffer[268 + i] = bstring[i]; }
+                    for (int i = 0; (i < bstring.Length) && (i < 95); i++) { readBuffer[268 + i] = bstring[i]; }
 
                     //Pattern
                     readBuffer[382] = 0xAA;
@@ -327,6 +329,10 @@ namespace FT312DConfiguration
             }
             catch
             {
+                textBox1.Text += "Write Vendor Strings to the configuration file.:FAILED \r\n";
+                btnResult.BackColor = Color.Red;
+                btnResult.Text = "FAIL";
+                return;
             }
             textBox1.Text = "Write Vendor Strings to the configuration file: PASS \r\n";
             btnResult.BackColor = Color.Green;

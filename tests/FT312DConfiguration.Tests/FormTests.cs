@@ -100,6 +100,16 @@ namespace FT312DConfiguration.Tests
         }
 
         [Fact]
+        public void WriteFileThatCannotBeSavedFails()
+        {
+            using (new FileStream(configFile, FileMode.Open, FileAccess.Read, FileShare.Read))
+            {
+                Press("btnWriteFile");
+            }
+            Assert.Equal("FAIL", Find("btnResult").Text);
+        }
+
+        [Fact]
         public void WriteFileWithEmptyFieldFails()
         {
             string before = File.ReadAllText(configFile);
@@ -141,6 +151,18 @@ namespace FT312DConfiguration.Tests
             Press("btnClearScreen");
             Press("btnReadFlash");
             Assert.Equal("PASS", Find("btnResult").Text);
+            Assert.Equal(typed, Fields());
+        }
+
+        [Fact]
+        public void WriteFlashCutsAFieldLongerThanItsSlot()
+        {
+            string[] typed = { new string('M', 70), "FT", "1.2", "FT312D42", "Vendor string test", "http://ftdi.example" };
+            Type(typed);
+            Press("btnWriteFlash");
+            Press("btnClearScreen");
+            Press("btnReadFlash");
+            typed[0] = typed[0].Substring(0, 63);
             Assert.Equal(typed, Fields());
         }
 
