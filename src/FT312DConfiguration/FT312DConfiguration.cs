@@ -9,6 +9,7 @@ using System.IO;
 using FTD2XX_NET;
 using System.Threading;
 using System.Xml;
+using FT312D_Configuration;
 
 namespace FT312DConfiguration
 {
@@ -50,42 +51,42 @@ namespace FT312DConfiguration
                 {
                     // read back vendor string
                     byte[] bstring = new byte[512];
-                    readBuffer[0] = 0x71;		// Command
+                    readBuffer[0] = (byte)testCommands.TEST_CMD_READ_STRING;		// Command
                     readBuffer[1] = 0x00;		// Length = 0
                     readBuffer[2] = 0x00;
                     readBuffer[3] = 0x00;
 
                     result = sendCommandPacket(myFtdiDevice, readBuffer, 0x04, 300 + 84, ref writeBuffer);
-                    if ((result == true) && (writeBuffer[1] == 0x00))
+                    if ((result == true) && (writeBuffer[1] == (byte)testStatus.TEST_STATUS_PASS))
                     {
                         string readString = ByteArrayToString(writeBuffer);
                         textBox1.Text += " \r\n Reading Vendor String...";
-                        if (writeBuffer[382] == 0xAA && writeBuffer[383] == 0x55)
+                        if (writeBuffer[(int)vendorStringOffset.INDEX_VALID_STRING] == 0xAA && writeBuffer[(int)vendorStringOffset.INDEX_VALID_STRING + 1] == 0x55)
                         {
                             textBox1.Text += " \r\n Reading Vendor String: PASS";
 
                             //Manufacturer
-                            for (int i = 0; i < 64; i++) { bstring[i] = writeBuffer[4 + i]; }
+                            for (int i = 0; i < (int)vendorStringSize.SIZE_MANUFACTURER; i++) { bstring[i] = writeBuffer[(int)vendorStringOffset.INDEX_MANUFACTURER + i]; }
                             txtManufacturer.Text = ByteArrayToString(bstring);
 
                             //Model
-                            for (int i = 0; i < 32; i++) { bstring[i] = writeBuffer[68 + i]; }
+                            for (int i = 0; i < (int)vendorStringSize.SIZE_MODEL; i++) { bstring[i] = writeBuffer[(int)vendorStringOffset.INDEX_MODEL + i]; }
                             txtModel.Text = ByteArrayToString(bstring);
 
                             //Version
-                            for (int i = 0; i < 8; i++) { bstring[i] = writeBuffer[100 + i]; }
+                            for (int i = 0; i < (int)vendorStringSize.SIZE_VERSION; i++) { bstring[i] = writeBuffer[(int)vendorStringOffset.INDEX_VERSION + i]; }
                             txtVersion.Text = ByteArrayToString(bstring);
 
                             //Serial
-                            for (int i = 0; i < 32; i++) { bstring[i] = writeBuffer[108 + i]; }
+                            for (int i = 0; i < (int)vendorStringSize.SIZE_SERIAL; i++) { bstring[i] = writeBuffer[(int)vendorStringOffset.INDEX_SERIAL + i]; }
                             txtSerial.Text = ByteArrayToString(bstring);
 
                             //Description
-                            for (int i = 0; i < 128; i++) { bstring[i] = writeBuffer[140 + i]; }
+                            for (int i = 0; i < (int)vendorStringSize.SIZE_DESCRIPTION; i++) { bstring[i] = writeBuffer[(int)vendorStringOffset.INDEX_DESCRIPTION + i]; }
                             txtDescription.Text = ByteArrayToString(bstring);
 
                             //URL
-                            for (int i = 0; i < 96; i++) { bstring[i] = writeBuffer[268 + i]; }
+                            for (int i = 0; i < (int)vendorStringSize.SIZE_URL; i++) { bstring[i] = writeBuffer[(int)vendorStringOffset.INDEX_URL + i]; }
                             txtURL.Text = ByteArrayToString(bstring);
                         }
                         else
@@ -163,40 +164,40 @@ namespace FT312DConfiguration
 
                     //Manufacturer
                     bstring = StrToByteArray(txtManufacturer.Text);
-                    for (int i = 0; (i < bstring.Length) && (i < 63); i++) { readBuffer[4 + i] = bstring[i]; }
+                    for (int i = 0; (i < bstring.Length) && (i < (int)vendorStringSize.SIZE_MANUFACTURER - 1); i++) { readBuffer[(int)vendorStringOffset.INDEX_MANUFACTURER + i] = bstring[i]; }
 
                     //Model
                     bstring = StrToByteArray(txtModel.Text);
-                    for (int i = 0; (i < bstring.Length) && (i < 31); i++) { readBuffer[68 + i] = bstring[i]; }
+                    for (int i = 0; (i < bstring.Length) && (i < (int)vendorStringSize.SIZE_MODEL - 1); i++) { readBuffer[(int)vendorStringOffset.INDEX_MODEL + i] = bstring[i]; }
 
                     //Version
                     bstring = StrToByteArray(txtVersion.Text);
-                    for (int i = 0; (i < bstring.Length) && (i < 7); i++) { readBuffer[100 + i] = bstring[i]; }
+                    for (int i = 0; (i < bstring.Length) && (i < (int)vendorStringSize.SIZE_VERSION - 1); i++) { readBuffer[(int)vendorStringOffset.INDEX_VERSION + i] = bstring[i]; }
 
                     //Serial
                     bstring = StrToByteArray(txtSerial.Text);
-                    for (int i = 0; (i < bstring.Length) && (i < 31); i++) { readBuffer[108 + i] = bstring[i]; }
+                    for (int i = 0; (i < bstring.Length) && (i < (int)vendorStringSize.SIZE_SERIAL - 1); i++) { readBuffer[(int)vendorStringOffset.INDEX_SERIAL + i] = bstring[i]; }
 
                     //Description
                     bstring = StrToByteArray(txtDescription.Text);
-                    for (int i = 0; (i < bstring.Length) && (i < 127); i++) { readBuffer[140 + i] = bstring[i]; }
+                    for (int i = 0; (i < bstring.Length) && (i < (int)vendorStringSize.SIZE_DESCRIPTION - 1); i++) { readBuffer[(int)vendorStringOffset.INDEX_DESCRIPTION + i] = bstring[i]; }
 
                     //URL
                     bstring = StrToByteArray(txtURL.Text);
-                    for (int i = 0; (i < bstring.Length) && (i < 95); i++) { readBuffer[268 + i] = bstring[i]; }
+                    for (int i = 0; (i < bstring.Length) && (i < (int)vendorStringSize.SIZE_URL - 1); i++) { readBuffer[(int)vendorStringOffset.INDEX_URL + i] = bstring[i]; }
 
                     //Pattern
-                    readBuffer[382] = 0xAA;
-                    readBuffer[383] = 0x55;
+                    readBuffer[(int)vendorStringOffset.INDEX_VALID_STRING] = 0xAA;
+                    readBuffer[(int)vendorStringOffset.INDEX_VALID_STRING + 1] = 0x55;
 
 
-                    readBuffer[0] = 0x72;		// Command
+                    readBuffer[0] = (byte)testCommands.TEST_CMD_WRITE_STRING;		// Command
                     readBuffer[1] = 0x00;		// Length = 380
                     readBuffer[2] = 380 & 0xFF;
                     readBuffer[3] = 380 >> 8;
 
                     result = sendCommandPacket(myFtdiDevice, readBuffer, 300 + 84, 0x04, ref writeBuffer);
-                    if ((result == true) && (writeBuffer[1] == 0x00))
+                    if ((result == true) && (writeBuffer[1] == (byte)testStatus.TEST_STATUS_PASS))
                     {
                         string readString = ByteArrayToString(writeBuffer);
                         textBox1.Text += " \r\n Writing Vendor String: PASS";
@@ -588,7 +589,7 @@ namespace FT312DConfiguration
 
             myFtdiDevice = inFtdiDevice;
             // Read the version of the test cable
-            writeBuffer[0] = 0x70;		// Command "p"
+            writeBuffer[0] = (byte)testCommands.TEST_CMD_GET_FT312D_DEVICE;		// Command "p"
             writeBuffer[1] = 0x00;		// Length
             writeBuffer[2] = 0x00;
             writeBuffer[3] = 0x00;
@@ -603,7 +604,7 @@ namespace FT312DConfiguration
 
 
                 // Read the port A,B and C status
-                writeBuffer[0] = 0x73;		// Command
+                writeBuffer[0] = (byte)testCommands.TEST_CMD_READ_CONFIG_PINS;		// Command
                 writeBuffer[1] = 0x00;		// Length = 0
                 result = sendCommandPacket(myFtdiDevice, writeBuffer, 0x04, 0x04 + 1, ref readBuffer);
                 if (result == true)
@@ -739,17 +740,17 @@ namespace FT312DConfiguration
                     //clear the vendor string
                     for (int i = 0; i < 512; i++) { readBuffer[i] = 0x00; }
                     //Pattern
-                    readBuffer[382] = 0x00;
-                    readBuffer[383] = 0x00;
+                    readBuffer[(int)vendorStringOffset.INDEX_VALID_STRING] = 0x00;
+                    readBuffer[(int)vendorStringOffset.INDEX_VALID_STRING + 1] = 0x00;
 
 
-                    readBuffer[0] = 0x72;		// Command
+                    readBuffer[0] = (byte)testCommands.TEST_CMD_WRITE_STRING;		// Command
                     readBuffer[1] = 0x00;		// Length = 380
                     readBuffer[2] = 380 & 0xFF;
                     readBuffer[3] = 380 >> 8;
 
                     result = sendCommandPacket(myFtdiDevice, readBuffer, 384, 0x04, ref writeBuffer);
-                    if ((result == true) && (writeBuffer[1] == 0x00))
+                    if ((result == true) && (writeBuffer[1] == (byte)testStatus.TEST_STATUS_PASS))
                     {
                         string readString = ByteArrayToString(writeBuffer);
                         textBox1.Text += " \r\n Erasing Vendor String: PASS";
