@@ -51,42 +51,42 @@ namespace FT312DConfiguration
                 {
                     // read back vendor string
                     byte[] bstring = new byte[512];
-                    readBuffer[0] = (byte)testCommands.TEST_CMD_READ_STRING;		// Command
-                    readBuffer[1] = 0x00;		// Length = 0
-                    readBuffer[2] = 0x00;
-                    readBuffer[3] = 0x00;
+                    writeBuffer[0] = (byte)testCommands.TEST_CMD_READ_STRING;		// Command
+                    writeBuffer[1] = 0x00;		// Length = 0
+                    writeBuffer[2] = 0x00;
+                    writeBuffer[3] = 0x00;
 
-                    result = sendCommandPacket(myFtdiDevice, readBuffer, 0x04, 300 + 84, ref writeBuffer);
-                    if ((result == true) && (writeBuffer[1] == (byte)testStatus.TEST_STATUS_PASS))
+                    result = sendCommandPacket(myFtdiDevice, writeBuffer, 0x04, 300 + 84, ref readBuffer);
+                    if ((result == true) && (readBuffer[1] == (byte)testStatus.TEST_STATUS_PASS))
                     {
-                        string readString = ByteArrayToString(writeBuffer);
+                        string readString = ByteArrayToString(readBuffer);
                         textBox1.Text += " \r\n Reading Vendor String...";
-                        if (writeBuffer[(int)vendorStringOffset.INDEX_VALID_STRING] == 0xAA && writeBuffer[(int)vendorStringOffset.INDEX_VALID_STRING + 1] == 0x55)
+                        if (readBuffer[(int)vendorStringOffset.INDEX_VALID_STRING] == 0xAA && readBuffer[(int)vendorStringOffset.INDEX_VALID_STRING + 1] == 0x55)
                         {
                             textBox1.Text += " \r\n Reading Vendor String: PASS";
 
                             //Manufacturer
-                            for (int i = 0; i < (int)vendorStringSize.SIZE_MANUFACTURER; i++) { bstring[i] = writeBuffer[(int)vendorStringOffset.INDEX_MANUFACTURER + i]; }
+                            for (int i = 0; i < (int)vendorStringSize.SIZE_MANUFACTURER; i++) { bstring[i] = readBuffer[(int)vendorStringOffset.INDEX_MANUFACTURER + i]; }
                             txtManufacturer.Text = ByteArrayToString(bstring);
 
                             //Model
-                            for (int i = 0; i < (int)vendorStringSize.SIZE_MODEL; i++) { bstring[i] = writeBuffer[(int)vendorStringOffset.INDEX_MODEL + i]; }
+                            for (int i = 0; i < (int)vendorStringSize.SIZE_MODEL; i++) { bstring[i] = readBuffer[(int)vendorStringOffset.INDEX_MODEL + i]; }
                             txtModel.Text = ByteArrayToString(bstring);
 
                             //Version
-                            for (int i = 0; i < (int)vendorStringSize.SIZE_VERSION; i++) { bstring[i] = writeBuffer[(int)vendorStringOffset.INDEX_VERSION + i]; }
+                            for (int i = 0; i < (int)vendorStringSize.SIZE_VERSION; i++) { bstring[i] = readBuffer[(int)vendorStringOffset.INDEX_VERSION + i]; }
                             txtVersion.Text = ByteArrayToString(bstring);
 
                             //Serial
-                            for (int i = 0; i < (int)vendorStringSize.SIZE_SERIAL; i++) { bstring[i] = writeBuffer[(int)vendorStringOffset.INDEX_SERIAL + i]; }
+                            for (int i = 0; i < (int)vendorStringSize.SIZE_SERIAL; i++) { bstring[i] = readBuffer[(int)vendorStringOffset.INDEX_SERIAL + i]; }
                             txtSerial.Text = ByteArrayToString(bstring);
 
                             //Description
-                            for (int i = 0; i < (int)vendorStringSize.SIZE_DESCRIPTION; i++) { bstring[i] = writeBuffer[(int)vendorStringOffset.INDEX_DESCRIPTION + i]; }
+                            for (int i = 0; i < (int)vendorStringSize.SIZE_DESCRIPTION; i++) { bstring[i] = readBuffer[(int)vendorStringOffset.INDEX_DESCRIPTION + i]; }
                             txtDescription.Text = ByteArrayToString(bstring);
 
                             //URL
-                            for (int i = 0; i < (int)vendorStringSize.SIZE_URL; i++) { bstring[i] = writeBuffer[(int)vendorStringOffset.INDEX_URL + i]; }
+                            for (int i = 0; i < (int)vendorStringSize.SIZE_URL; i++) { bstring[i] = readBuffer[(int)vendorStringOffset.INDEX_URL + i]; }
                             txtURL.Text = ByteArrayToString(bstring);
                         }
                         else
@@ -158,48 +158,48 @@ namespace FT312DConfiguration
                     byte[] bstring;
 
                     //clear the vendor string
-                    for (int i = 0; i < 512; i++) { readBuffer[i] = 0x00; }
+                    for (int i = 0; i < 512; i++) { writeBuffer[i] = 0x00; }
 
                     //each string is cut to its slot, leaving room for its terminating zero
 
                     //Manufacturer
                     bstring = StrToByteArray(txtManufacturer.Text);
-                    for (int i = 0; (i < bstring.Length) && (i < (int)vendorStringSize.SIZE_MANUFACTURER - 1); i++) { readBuffer[(int)vendorStringOffset.INDEX_MANUFACTURER + i] = bstring[i]; }
+                    for (int i = 0; (i < bstring.Length) && (i < (int)vendorStringSize.SIZE_MANUFACTURER - 1); i++) { writeBuffer[(int)vendorStringOffset.INDEX_MANUFACTURER + i] = bstring[i]; }
 
                     //Model
                     bstring = StrToByteArray(txtModel.Text);
-                    for (int i = 0; (i < bstring.Length) && (i < (int)vendorStringSize.SIZE_MODEL - 1); i++) { readBuffer[(int)vendorStringOffset.INDEX_MODEL + i] = bstring[i]; }
+                    for (int i = 0; (i < bstring.Length) && (i < (int)vendorStringSize.SIZE_MODEL - 1); i++) { writeBuffer[(int)vendorStringOffset.INDEX_MODEL + i] = bstring[i]; }
 
                     //Version
                     bstring = StrToByteArray(txtVersion.Text);
-                    for (int i = 0; (i < bstring.Length) && (i < (int)vendorStringSize.SIZE_VERSION - 1); i++) { readBuffer[(int)vendorStringOffset.INDEX_VERSION + i] = bstring[i]; }
+                    for (int i = 0; (i < bstring.Length) && (i < (int)vendorStringSize.SIZE_VERSION - 1); i++) { writeBuffer[(int)vendorStringOffset.INDEX_VERSION + i] = bstring[i]; }
 
                     //Serial
                     bstring = StrToByteArray(txtSerial.Text);
-                    for (int i = 0; (i < bstring.Length) && (i < (int)vendorStringSize.SIZE_SERIAL - 1); i++) { readBuffer[(int)vendorStringOffset.INDEX_SERIAL + i] = bstring[i]; }
+                    for (int i = 0; (i < bstring.Length) && (i < (int)vendorStringSize.SIZE_SERIAL - 1); i++) { writeBuffer[(int)vendorStringOffset.INDEX_SERIAL + i] = bstring[i]; }
 
                     //Description
                     bstring = StrToByteArray(txtDescription.Text);
-                    for (int i = 0; (i < bstring.Length) && (i < (int)vendorStringSize.SIZE_DESCRIPTION - 1); i++) { readBuffer[(int)vendorStringOffset.INDEX_DESCRIPTION + i] = bstring[i]; }
+                    for (int i = 0; (i < bstring.Length) && (i < (int)vendorStringSize.SIZE_DESCRIPTION - 1); i++) { writeBuffer[(int)vendorStringOffset.INDEX_DESCRIPTION + i] = bstring[i]; }
 
                     //URL
                     bstring = StrToByteArray(txtURL.Text);
-                    for (int i = 0; (i < bstring.Length) && (i < (int)vendorStringSize.SIZE_URL - 1); i++) { readBuffer[(int)vendorStringOffset.INDEX_URL + i] = bstring[i]; }
+                    for (int i = 0; (i < bstring.Length) && (i < (int)vendorStringSize.SIZE_URL - 1); i++) { writeBuffer[(int)vendorStringOffset.INDEX_URL + i] = bstring[i]; }
 
                     //Pattern
-                    readBuffer[(int)vendorStringOffset.INDEX_VALID_STRING] = 0xAA;
-                    readBuffer[(int)vendorStringOffset.INDEX_VALID_STRING + 1] = 0x55;
+                    writeBuffer[(int)vendorStringOffset.INDEX_VALID_STRING] = 0xAA;
+                    writeBuffer[(int)vendorStringOffset.INDEX_VALID_STRING + 1] = 0x55;
 
 
-                    readBuffer[0] = (byte)testCommands.TEST_CMD_WRITE_STRING;		// Command
-                    readBuffer[1] = 0x00;		// Length = 380
-                    readBuffer[2] = 380 & 0xFF;
-                    readBuffer[3] = 380 >> 8;
+                    writeBuffer[0] = (byte)testCommands.TEST_CMD_WRITE_STRING;		// Command
+                    writeBuffer[1] = 0x00;		// Length = 380
+                    writeBuffer[2] = 380 & 0xFF;
+                    writeBuffer[3] = 380 >> 8;
 
-                    result = sendCommandPacket(myFtdiDevice, readBuffer, 300 + 84, 0x04, ref writeBuffer);
-                    if ((result == true) && (writeBuffer[1] == (byte)testStatus.TEST_STATUS_PASS))
+                    result = sendCommandPacket(myFtdiDevice, writeBuffer, 300 + 84, 0x04, ref readBuffer);
+                    if ((result == true) && (readBuffer[1] == (byte)testStatus.TEST_STATUS_PASS))
                     {
-                        string readString = ByteArrayToString(writeBuffer);
+                        string readString = ByteArrayToString(readBuffer);
                         textBox1.Text += " \r\n Writing Vendor String: PASS";
                         btnResult.BackColor = Color.Green;
                         btnResult.Text = "PASS";
@@ -738,21 +738,21 @@ namespace FT312DConfiguration
                     // erase vendor string on device
 
                     //clear the vendor string
-                    for (int i = 0; i < 512; i++) { readBuffer[i] = 0x00; }
+                    for (int i = 0; i < 512; i++) { writeBuffer[i] = 0x00; }
                     //Pattern
-                    readBuffer[(int)vendorStringOffset.INDEX_VALID_STRING] = 0x00;
-                    readBuffer[(int)vendorStringOffset.INDEX_VALID_STRING + 1] = 0x00;
+                    writeBuffer[(int)vendorStringOffset.INDEX_VALID_STRING] = 0x00;
+                    writeBuffer[(int)vendorStringOffset.INDEX_VALID_STRING + 1] = 0x00;
 
 
-                    readBuffer[0] = (byte)testCommands.TEST_CMD_WRITE_STRING;		// Command
-                    readBuffer[1] = 0x00;		// Length = 380
-                    readBuffer[2] = 380 & 0xFF;
-                    readBuffer[3] = 380 >> 8;
+                    writeBuffer[0] = (byte)testCommands.TEST_CMD_WRITE_STRING;		// Command
+                    writeBuffer[1] = 0x00;		// Length = 380
+                    writeBuffer[2] = 380 & 0xFF;
+                    writeBuffer[3] = 380 >> 8;
 
-                    result = sendCommandPacket(myFtdiDevice, readBuffer, 384, 0x04, ref writeBuffer);
-                    if ((result == true) && (writeBuffer[1] == (byte)testStatus.TEST_STATUS_PASS))
+                    result = sendCommandPacket(myFtdiDevice, writeBuffer, 384, 0x04, ref readBuffer);
+                    if ((result == true) && (readBuffer[1] == (byte)testStatus.TEST_STATUS_PASS))
                     {
-                        string readString = ByteArrayToString(writeBuffer);
+                        string readString = ByteArrayToString(readBuffer);
                         textBox1.Text += " \r\n Erasing Vendor String: PASS";
                         btnResult.BackColor = Color.Green;
                         btnResult.Text = "PASS";
