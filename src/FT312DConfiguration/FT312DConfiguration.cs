@@ -59,7 +59,6 @@ namespace FT312DConfiguration
                     result = sendCommandPacket(myFtdiDevice, writeBuffer, 0x04, 300 + 84, ref readBuffer);
                     if ((result == true) && (readBuffer[1] == (byte)testStatus.TEST_STATUS_PASS))
                     {
-                        string readString = ByteArrayToString(readBuffer);
                         textBox1.Text += " \r\n Reading Vendor String...";
                         if (readBuffer[(int)vendorStringOffset.INDEX_VALID_STRING] == 0xAA && readBuffer[(int)vendorStringOffset.INDEX_VALID_STRING + 1] == 0x55)
                         {
@@ -199,7 +198,6 @@ namespace FT312DConfiguration
                     result = sendCommandPacket(myFtdiDevice, writeBuffer, 300 + 84, 0x04, ref readBuffer);
                     if ((result == true) && (readBuffer[1] == (byte)testStatus.TEST_STATUS_PASS))
                     {
-                        string readString = ByteArrayToString(readBuffer);
                         textBox1.Text += " \r\n Writing Vendor String: PASS";
                         btnResult.BackColor = Color.Green;
                         btnResult.Text = "PASS";
@@ -445,8 +443,7 @@ namespace FT312DConfiguration
         //function to return the device type based on the combo box selection
         void getDeviceString(int deviceType, ref string deviceTypeString)
         {
-            int deviceId = deviceType;
-            switch (deviceId)
+            switch (deviceType)
             {
                 case 1:
                     {
@@ -485,7 +482,7 @@ namespace FT312DConfiguration
             FTDI.FT_STATUS ftStatus = FTDI.FT_STATUS.FT_OK;
 
             // Create new instance of the FTDI device class
-            FTDI myFtdiDevice = new FTDI(); ;
+            FTDI myFtdiDevice = new FTDI();
             outFtdiDevice = myFtdiDevice;
             // Determine the number of FTDI devices connected to the machine
             ftStatus = myFtdiDevice.GetNumberOfDevices(ref ftdiDeviceCount);
@@ -502,7 +499,7 @@ namespace FT312DConfiguration
                 textBox1.Text += "Failed to get number of devices (error " + ftStatus.ToString() + ") \r\n";
                 return (false);
             }
-            if (((UInt32)ftdiDeviceCount == 0))
+            if (ftdiDeviceCount == 0)
             {
                 textBox1.Text += "Failed to get number of devices (error " + ftStatus.ToString() + ") \r\n";
                 btnResult.Text = "Connect Test Cable";
@@ -511,7 +508,7 @@ namespace FT312DConfiguration
             }
 
             // Allocate storage for device info list
-            FTDI.FT_DEVICE_INFO_NODE[] ftdiDeviceList = new FTDI.FT_DEVICE_INFO_NODE[(UInt32)ftdiDeviceCount];
+            FTDI.FT_DEVICE_INFO_NODE[] ftdiDeviceList = new FTDI.FT_DEVICE_INFO_NODE[ftdiDeviceCount];
 
             // Populate our device list
             ftStatus = myFtdiDevice.GetDeviceList(ftdiDeviceList);
@@ -580,14 +577,13 @@ namespace FT312DConfiguration
 
         bool initFT312D(ref FTDI inFtdiDevice)
         {
-            FTDI myFtdiDevice = new FTDI();
+            FTDI myFtdiDevice = inFtdiDevice;
             byte errorCount = 0;
             byte[] writeBuffer = new byte[512];
             byte[] readBuffer = new byte[512];
             string version;
             bool result = false;
 
-            myFtdiDevice = inFtdiDevice;
             // Read the version of the test cable
             writeBuffer[0] = (byte)testCommands.TEST_CMD_GET_FT312D_DEVICE;		// Command "p"
             writeBuffer[1] = 0x00;		// Length
@@ -609,9 +605,6 @@ namespace FT312DConfiguration
                 result = sendCommandPacket(myFtdiDevice, writeBuffer, 0x04, 0x04 + 1, ref readBuffer);
                 if (result == true)
                 {
-                    version = ByteArrayToString(readBuffer);
-                    
-
                     return (true);
                 }
                 else
@@ -663,7 +656,7 @@ namespace FT312DConfiguration
                     return (false);
                 }
                 retries++;
-            } while (((UInt32)bytesAvailable < (UInt32)iReceiveLength) && (retries < 100));
+            } while ((bytesAvailable < (UInt32)iReceiveLength) && (retries < 100));
 
             if (retries == 100)
             {
@@ -700,8 +693,7 @@ namespace FT312DConfiguration
 
         public static string ByteArrayToString(byte[] bytes)
         {
-            System.Text.Encoding encoding = null;
-            encoding = new System.Text.UTF8Encoding();
+            System.Text.Encoding encoding = new System.Text.UTF8Encoding();
             return encoding.GetString(bytes);
         }
 
@@ -752,7 +744,6 @@ namespace FT312DConfiguration
                     result = sendCommandPacket(myFtdiDevice, writeBuffer, 384, 0x04, ref readBuffer);
                     if ((result == true) && (readBuffer[1] == (byte)testStatus.TEST_STATUS_PASS))
                     {
-                        string readString = ByteArrayToString(readBuffer);
                         textBox1.Text += " \r\n Erasing Vendor String: PASS";
                         btnResult.BackColor = Color.Green;
                         btnResult.Text = "PASS";
